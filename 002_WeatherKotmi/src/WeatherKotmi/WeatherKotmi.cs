@@ -6,13 +6,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Net;
 using KOTMI.Manager;
-using KOTMI.Manager.DAL;
-using KOTMI.Manager.Entity;
-using KOTMI.Common;
 using System.IO.Compression;
 using HtmlAgilityPack;
 using Ralridex;
-using Ralridex.WeatherCom;
 using System.Timers;
 
 
@@ -124,7 +120,7 @@ namespace WeatherKotmi
             MatchCollection mct = _charset.Matches(_content);
             if (mct.Count > 0)
             {
-                _encoding = Encoding.GetEncoding(mct[mct.Count - 1].Groups[1].ToString());
+                _encoding = Encoding.GetEncoding(mct[mct.Count - 1].Groups[0].ToString());
             }
             else
             {
