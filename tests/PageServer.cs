@@ -30,10 +30,8 @@ sealed class PageServer : IDisposable
                         string line = reader.ReadLine();
                         while (!string.IsNullOrEmpty(reader.ReadLine())) { }
                         lock (Requests) Requests.Add(line);
-                        string body;
-                        bool found = pages.TryGetValue(new Uri(new Uri(Url("")), line.Split(' ')[1]).AbsolutePath, out body);
-                        byte[] content = Encoding.UTF8.GetBytes(found ? body : "");
-                        byte[] head = Encoding.ASCII.GetBytes((found ? "HTTP/1.0 200 OK" : "HTTP/1.0 404 Not Found") +
+                        byte[] content = Encoding.UTF8.GetBytes(pages[new Uri(new Uri(Url("")), line.Split(' ')[1]).AbsolutePath]);
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK" +
                             "\r\nContent-Type: text/html; charset=utf-8\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
                         stream.Write(head, 0, head.Length);
                         stream.Write(content, 0, content.Length);

@@ -38,21 +38,13 @@ namespace DradeRel
         /// </summary>
         private unsafe void fn()
         {
-            if (this.sesevent != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)this.sesevent);
-                this.sesevent = null;
-            }
-            if (this.objectevent != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)this.objectevent);
-                this.objectevent = null;
-            }
-            if (this.objEventCliEvn != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)this.objEventCliEvn);
-                this.objEventCliEvn = null;
-            }
+            // FreeHGlobal passes over a block that was never set (null).
+            Marshal.FreeHGlobal((IntPtr)this.sesevent);
+            Marshal.FreeHGlobal((IntPtr)this.objectevent);
+            Marshal.FreeHGlobal((IntPtr)this.objEventCliEvn);
+            this.sesevent = null;
+            this.objectevent = null;
+            this.objEventCliEvn = null;
             this.IsConnect = false;
         }
     }
