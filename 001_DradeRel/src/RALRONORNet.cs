@@ -44,6 +44,8 @@ namespace DradeRel
             IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(Evn);
             NativeMethods.mMDVCliConn(this.ObjEvn, (sbyte*)(void*)intPtr2, (sbyte*)(void*)intPtr);
             NativeMethods.mMDVCliBlockEnd(this.ObjEvn, true, true);
+            Marshal.FreeHGlobal(intPtr);
+            Marshal.FreeHGlobal(intPtr2);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
