@@ -36,7 +36,7 @@ namespace DradeRel
         /// <summary>
         /// The destructor's body: releases the native event blocks the object holds and leaves it not connected.
         /// </summary>
-        private unsafe void fn()
+        private unsafe void ReleaseEventBlocks()
         {
             // FreeHGlobal passes over a block that was never set (null).
             Marshal.FreeHGlobal((IntPtr)this.sesevent);

@@ -40,20 +40,20 @@ namespace DradeRel
             // The connect call is bracketed by mMDVCliBlockBeg and mMDVCliBlockEnd on the same
             // ObjEvn, so keep the three calls in this order.
             NativeMethods.mMDVCliBlockBeg(this.ObjEvn);
-            IntPtr intPtr = Marshal.StringToHGlobalAnsi(Prm);
-            IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(Evn);
-            NativeMethods.mMDVCliConn(this.ObjEvn, (sbyte*)(void*)intPtr2, (sbyte*)(void*)intPtr);
+            IntPtr prmAnsi = Marshal.StringToHGlobalAnsi(Prm);
+            IntPtr evnAnsi = Marshal.StringToHGlobalAnsi(Evn);
+            NativeMethods.mMDVCliConn(this.ObjEvn, (sbyte*)evnAnsi, (sbyte*)prmAnsi);
             NativeMethods.mMDVCliBlockEnd(this.ObjEvn, true, true);
-            Marshal.FreeHGlobal(intPtr);
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(prmAnsi);
+            Marshal.FreeHGlobal(evnAnsi);
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected virtual void Dispose(bool isDisposing)
         {
-            // fn runs only on an explicit Dispose, never from a finalizer path.
+            // ReleaseEventBlocks runs only on an explicit Dispose, never from a finalizer path.
             if (isDisposing)
             {
-                this.fn();
+                this.ReleaseEventBlocks();
             }
         }
 
