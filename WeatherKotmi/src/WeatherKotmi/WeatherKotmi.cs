@@ -107,29 +107,29 @@ namespace WeatherKotmi
         {
             if (!url.ToLower().StartsWith("http://"))
                 url = url.Insert(0, "http://");
-            HttpWebRequest myre = (HttpWebRequest)(HttpWebRequest.Create(url));
-            WebHeaderCollection ss = myre.Headers;
-            ss.Add("Accept-Encoding", "gzip, deflate");
-            ss.Add("Accept-Language", "zh-cn");
-            myre.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; .NET CLR 1.1.4322)";
-            myre.AllowAutoRedirect = true;
+            HttpWebRequest request = (HttpWebRequest)(HttpWebRequest.Create(url));
+            WebHeaderCollection header = request.Headers;
+            header.Add("Accept-Encoding", "gzip, deflate");
+            header.Add("Accept-Language", "zh-cn");
+            request.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; .NET CLR 1.1.4322)";
+            request.AllowAutoRedirect = true;
 
-            HttpWebResponse myrese = (HttpWebResponse)myre.GetResponse();
-            _content = new StreamReader(myrese.GetResponseStream(), Encoding.Default).ReadToEnd();
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            _content = new StreamReader(response.GetResponseStream(), Encoding.Default).ReadToEnd();
 
-            MatchCollection mct = _charset.Matches(_content);
-            if (mct.Count > 0)
+            MatchCollection matches = _charset.Matches(_content);
+            if (matches.Count > 0)
             {
-                _encoding = Encoding.GetEncoding(mct[mct.Count - 1].Groups[0].ToString());
+                _encoding = Encoding.GetEncoding(matches[matches.Count - 1].Groups[0].ToString());
             }
             else
             {
                 _encoding = Encoding.UTF8;
             }
 
-            _url = myrese.ResponseUri.ToString();
+            _url = response.ResponseUri.ToString();
 
-            myrese.Close();
+            response.Close();
         }
 
         public Encoding Encoding
@@ -152,9 +152,9 @@ namespace WeatherKotmi
         private static Regex _charset = new Regex("(?<=charset[=\\s]*[\'\"]{0,1})[A-Za-z0-9\\-\\s]*(?=[\']{0,1}[\"]{0,1})", RegexOptions.IgnoreCase | RegexOptions.Compiled);
         #endregion
 
-        public static implicit operator string(WebPageRequest2 wpq)
+        public static implicit operator string(WebPageRequest2 request)
         {
-            return wpq._encoding.GetString(Encoding.Default.GetBytes(wpq._content));
+            return request._encoding.GetString(Encoding.Default.GetBytes(request._content));
         }
 
         #region 字段
